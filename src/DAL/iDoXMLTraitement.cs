@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Security;
 using System.Xml;
 using System.Configuration;
@@ -27,7 +28,7 @@ namespace iDoTask.BLL
 			// Generate GUID
 			Guid guid = Guid.NewGuid();
 
-			string strPath = strFilePath + "\\" + ConfigurationSettings.AppSettings["iDoTaskFile"].ToString();
+			string strPath = Path.Combine(strFilePath, ConfigurationSettings.AppSettings["iDoTaskFile"].ToString());
 			
 			string strXMLBuffer = "<?xml version=\"1.0\" encoding=\"utf-8\" ?>" + "<task status=\"0\" description=\""+SecurityElement.Escape(strDescription)+"\" enddate=\""+SecurityElement.Escape(strDate)+"\" priority=\""+SecurityElement.Escape(strPriority)+"\" />";
 			
@@ -81,7 +82,7 @@ namespace iDoTask.BLL
 		{
 			try
 			{
-				string strPath = strFilePath + "\\" + ConfigurationSettings.AppSettings["iDoTaskFile"].ToString();
+				string strPath = Path.Combine(strFilePath, ConfigurationSettings.AppSettings["iDoTaskFile"].ToString());
 
 				XmlDataDocument myXMLDoc = new XmlDataDocument();
 
@@ -118,7 +119,7 @@ namespace iDoTask.BLL
 		{
 			try
 			{
-				string strPath = strFilePath + "\\" + ConfigurationSettings.AppSettings["iDoTaskFile"].ToString();
+				string strPath = Path.Combine(strFilePath, ConfigurationSettings.AppSettings["iDoTaskFile"].ToString());
 
 				XmlDataDocument myXMLDoc = new XmlDataDocument();
 
@@ -158,7 +159,7 @@ namespace iDoTask.BLL
 		{
 			try
 			{
-				string strPath = strFilePath + "\\" + ConfigurationSettings.AppSettings["iDoTaskFile"].ToString();
+				string strPath = Path.Combine(strFilePath, ConfigurationSettings.AppSettings["iDoTaskFile"].ToString());
 
 				XmlDataDocument myXMLDoc = new XmlDataDocument();
 
@@ -228,7 +229,7 @@ namespace iDoTask.BLL
 			try
 			{
 
-				string strPath = strFilePath + "\\" + ConfigurationSettings.AppSettings["iDoTaskFile"].ToString();
+				string strPath = Path.Combine(strFilePath, ConfigurationSettings.AppSettings["iDoTaskFile"].ToString());
 
 				XmlDataDocument myXMLDoc = new XmlDataDocument();
 
