@@ -39,8 +39,6 @@ namespace iDoTask.BLL
 			myXMLDoc.Load(strPath);
 			myXMLDocBuffer.LoadXml(strXMLBuffer);
 			
-			XmlElement oRootBuffer = (XmlElement)myXMLDoc.SelectSingleNode("/iDoTask/ToDo");
-
 			myElement = myXMLDoc.CreateElement("task");
 			
 			myAttributeStatus = myXMLDoc.CreateAttribute("status");
