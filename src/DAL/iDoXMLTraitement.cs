@@ -144,7 +144,7 @@ namespace iDoTask.BLL
 		}
 		
 		/// <summary>
-		/// ModifyToDo-
+		/// Modify ToDo
 		/// </summary>
 		/// <param name="guid"></param>
 		/// <param name="strDescription"></param>
